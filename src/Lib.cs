@@ -32,7 +32,7 @@ namespace MideMex
                 }
             }
 
-            return true;
+            return s.Length > 0;
         }
     }
 }

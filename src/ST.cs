@@ -73,7 +73,9 @@ namespace MideMex
         /// <returns></returns>
         public static int CM(double scalar, int value)
         {
-            return (int) System.Math.Ceiling((value - 0.5)/scalar);
+            return value > 0
+                ? (int) System.Math.Ceiling((value - 0.5)/scalar)
+                : (int) System.Math.Floor((value - 0.5)/scalar) + 1;
         }
     }
 }

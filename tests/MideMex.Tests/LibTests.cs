@@ -8,6 +8,7 @@ namespace MideMex.Tests
         public void Is_Unsigned_Int_accepts_digits_only()
         {
             Assert.True(Lib.Is_Unsigned_Int("0123456789"));
+            Assert.False(Lib.Is_Unsigned_Int(""));
             Assert.False(Lib.Is_Unsigned_Int("-12"));
             Assert.False(Lib.Is_Unsigned_Int("+12"));
             Assert.False(Lib.Is_Unsigned_Int("12a"));

@@ -19,6 +19,8 @@ namespace MideMex.Tests
             // 0.4: индексы 4, 5 и 6 дают 2, индексы 2 и 3 дают 1
             Assert.Equal(4, ST.CM(0.4, 2));
             Assert.Equal(2, new ST(0.4, 0, 10).CM(1));
+            // 0.5: индексы -1 и -2 дают -1 (от нуля), индекс -3 даёт -2
+            Assert.Equal(-2, ST.CM(0.5, -1));
         }
     }
 }
